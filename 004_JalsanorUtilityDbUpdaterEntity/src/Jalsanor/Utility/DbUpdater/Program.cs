@@ -1,0 +1,33 @@
+using Jalsanor.Utility.DbUpdater.Entity;
+using System;
+using System.Linq;
+
+namespace Jalsanor.Utility.DbUpdater
+{
+    class Program
+    {
+        /// <summary>
+        /// Any failure, including a failed upgrade, is only printed to the console, so the process
+        /// still exits normally.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            try
+            {
+                JalsanorDb.New().ApplyPendingMigrations();
+
+                // Per non uscire subito
+                if (args.Contains("NOEXIT"))
+                {
+                    // Waits for Enter only when an argument equals "NOEXIT" exactly, so the
+                    // console output stays readable.
+                    Console.ReadLine();
+                }
+            }
+            catch (Exception exc)
+            {
+                Console.WriteLine(exc.ToString());
+            }
+        }
+    }
+}
