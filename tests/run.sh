@@ -1,5 +1,15 @@
 #!/usr/bin/env bash
 # Builds the whole solution and runs every test.
+# The printer tests read real CUPS queues whose device is /dev/null: the stand-in for printer
+# devices. This installs CUPS and libgdiplus where they are missing, starts cupsd and adds the queues.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null || [ ! -e /usr/lib/libgdiplus.so ]; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends cups cups-client libgdiplus
+fi
+pgrep -x cupsd >/dev/null || cupsd
+for queue in JalsanorTestA JalsanorTestB; do
+    lpadmin -p "$queue" -E -v file:///dev/null -m drv:///sample.drv/generic.ppd
+done
 dotnet test BackEnd.sln

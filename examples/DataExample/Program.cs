@@ -4,6 +4,7 @@ using System.Linq;
 using Jalsanor.AddIn.Data.Entity;
 using Jalsanor.AddIn.Data.Models;
 using Jalsanor.AddIn.Data.Models.Settings;
+using Microsoft.EntityFrameworkCore;
 
 // Makes the settings file ready, shows some of its settings and stores the text given as the PC description.
 var env = new ProgramEnvironment();
@@ -22,6 +23,15 @@ Console.WriteLine($"Copy folder: {FeatCopySetting.DestinationFolder}, include su
 Console.WriteLine($"BOM export: {new FeatExportSetting(2).ExcelOutputPath} with {new FeatExportSetting(2).Queries.Count()} queries");
 Console.WriteLine($"Print: auto rotate {FeatPrintSetting.AutoRotatePage}, {FeatPrintSetting.PaperPrinterAssociations.Count} paper associations");
 Console.WriteLine($"Server: {SrvAddresses.BaseUrl}, help {SrvAddresses.HelpPage}, support {SrvAddresses.SupportEmail}, timeout {SrvAddresses.ServerTimeoutMilliseconds} ms");
+
+JalsanorPrinterDeviceExtended.UpdateInstalledPrinters();
+using (var db = JalsanorDb.New())
+{
+    foreach (var printer in db.JalsanorPrinterDevices.Include(x => x.JalsanorPaperSizes).ToList())
+    {
+        Console.WriteLine($"Printer {printer.PrinterName}: {printer.JalsanorPaperSizes.Count} paper sizes, {(printer.IsActive ? "active" : "inactive")}");
+    }
+}
 
 if (args.Length > 0)
 {
