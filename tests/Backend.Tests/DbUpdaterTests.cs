@@ -17,19 +17,17 @@ namespace Backend.Tests
     /// </summary>
     public class DbUpdaterTests
     {
-        private readonly string _databaseFolder;
+        private readonly string _home = TestHome.NewHome();
         private readonly string _file;
+        private readonly string _backup;
 
         public DbUpdaterTests()
         {
-            var home = TestHome.NewHome();
-            _databaseFolder = Path.Combine(home, "Documents", "SolmeRa", "Database");
-            Directory.CreateDirectory(_databaseFolder);
-            _file = Path.Combine(_databaseFolder, $"SolmeRaDb_{Environment.MachineName}_{Environment.UserName}.db");
-            Home = home;
+            var databaseFolder = Path.Combine(_home, "Documents", "SolmeRa", "Database");
+            Directory.CreateDirectory(databaseFolder);
+            _file = Path.Combine(databaseFolder, $"SolmeRaDb_{Environment.MachineName}_{Environment.UserName}.db");
+            _backup = Path.Combine(databaseFolder, $"SolmeRaDb_{Environment.MachineName}_{Environment.UserName}_Backup.db");
         }
-
-        private string Home { get; }
 
         private string RunUpdater()
         {
@@ -38,7 +36,7 @@ namespace Backend.Tests
                 WorkingDirectory = AppContext.BaseDirectory,
                 RedirectStandardOutput = true
             };
-            start.Environment["HOME"] = Home;
+            start.Environment["HOME"] = _home;
             start.Environment["USERNAME"] = Environment.UserName;
             using var process = Process.Start(start);
             var output = process.StandardOutput.ReadToEnd();
@@ -53,7 +51,7 @@ namespace Backend.Tests
         /// </summary>
         private static Dictionary<string, List<string>> Rows(string file)
         {
-            using var connection = new SqliteConnection("Data Source=" + file + "");
+            using var connection = new SqliteConnection("Data Source=" + file);
             connection.Open();
             var tables = new List<string>();
             using (var command = new SqliteCommand("SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite_%'", connection))
@@ -136,8 +134,7 @@ namespace Backend.Tests
             }
             Assert.Equal(new[] { "20220312084918_InitialDbSqLite|3.1.32" }, after["__EFMigrationsHistory"]);
             Assert.Equal(new[] { "1|1|" + Environment.MachineName + "|||||" }, after["GlobalSettings"]);
-            var backup = Path.Combine(_databaseFolder, $"SolmeRaDb_{Environment.MachineName}_{Environment.UserName}_Backup.db");
-            Assert.Equal(File.ReadAllBytes(_file), File.ReadAllBytes(backup));
+            Assert.Equal(File.ReadAllBytes(_file), File.ReadAllBytes(_backup));
         }
     }
 }
