@@ -12,4 +12,5 @@ pgrep -x cupsd >/dev/null || cupsd
 for queue in JalsanorTestA JalsanorTestB; do
     lpadmin -p "$queue" -E -v file:///dev/null -m drv:///sample.drv/generic.ppd
 done
-dotnet test BackEnd.sln
+dotnet build BackEnd.sln
+dotnet test BackEnd.sln --no-build
