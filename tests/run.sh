@@ -8,7 +8,14 @@ if ! command -v cupsd >/dev/null || ! command -v lpadmin >/dev/null || [ ! -e /u
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends cups cups-client libgdiplus
 fi
-pgrep -x cupsd >/dev/null || cupsd
+# cupsd may take a moment before it answers: wait up to 30 s, starting it again if it is gone,
+# and show its log if it never does.
+for try in $(seq 30); do
+    [ "$(LC_ALL=C lpstat -r)" = "scheduler is running" ] && break
+    [ "$try" = 30 ] && { tail -n 20 /var/log/cups/error_log; exit 1; }
+    pgrep -x cupsd >/dev/null || cupsd
+    sleep 1
+done
 for queue in JalsanorTestA JalsanorTestB; do
     lpadmin -p "$queue" -E -v file:///dev/null -m drv:///sample.drv/generic.ppd
 done
