@@ -71,10 +71,9 @@ namespace Belnotec.Website.Shared
         /// <returns>System.String.</returns>
         public static string GenerateNewPrivateKey()
         {
-            using (var rsa = new RSACryptoServiceProvider())
+            using (var rsa = new RSACryptoServiceProvider(2048))
             {
-                // Passing true includes the private parameters, and the key size is the provider
-                // default.
+                // Passing true includes the private parameters of the 2048-bit key.
                 return rsa.ToXmlString(true);
             }
         }

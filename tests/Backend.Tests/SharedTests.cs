@@ -34,6 +34,11 @@ namespace Backend.Tests
             var privateKey = KaCryptoAsymmetric.GenerateNewPrivateKey();
             var publicKey = KaCryptoAsymmetric.ConvertPrivateKeyToPublic(privateKey);
             Assert.DoesNotContain("<D>", publicKey);
+            using (var rsa = RSA.Create())
+            {
+                rsa.FromXmlString(privateKey);
+                Assert.Equal(2048, rsa.KeySize);
+            }
 
             var encrypted = KaCryptoAsymmetric.EncryptText("transfer ABC123", publicKey);
             Assert.Equal("transfer ABC123", KaCryptoAsymmetric.DecryptText(encrypted, privateKey));
