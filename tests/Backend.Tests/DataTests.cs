@@ -3,10 +3,13 @@ using System.IO;
 using System.Linq;
 using Jalsanor.AddIn.Data;
 using Jalsanor.AddIn.Data.Entity;
+using Jalsanor.AddIn.Data.Entity.Migrations;
 using Jalsanor.AddIn.Data.Lang;
 using Jalsanor.AddIn.Data.Models;
 using Jalsanor.AddIn.Data.Models.Settings;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
 using Xunit;
 
 namespace Backend.Tests
@@ -64,6 +67,20 @@ namespace Backend.Tests
             Assert.Equal(Env.DataExportFolder + "BOM.xlsx", new FeatExportSetting(2).ExcelOutputPath);
             Assert.Equal(Env.DataExportFolder + "BOM.txt", new FeatExportSetting(2).TextOutputPath);
             Assert.True(Directory.Exists(Env.ConversionTargetFolder));
+            Assert.True(FeatGlobalSetting.SendAnonymousData);
+        }
+
+        [Fact]
+        public void PopulateDbInsertsTheGlobalSettingsRow()
+        {
+            var builder = new MigrationBuilder("Microsoft.EntityFrameworkCore.Sqlite");
+            PopulateDb.PopulateAll(builder);
+            var insert = builder.Operations.OfType<SqlOperation>().Single(x => x.Sql.StartsWith("INSERT INTO GlobalSettings"));
+            using (var db = JalsanorDb.New())
+            {
+                db.Database.ExecuteSqlRaw("DELETE FROM GlobalSettings");
+                db.Database.ExecuteSqlRaw(insert.Sql);
+            }
             Assert.True(FeatGlobalSetting.SendAnonymousData);
         }
 

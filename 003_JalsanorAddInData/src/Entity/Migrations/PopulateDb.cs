@@ -134,7 +134,7 @@ namespace Jalsanor.AddIn.Data.Entity.Migrations
       
       // -------------------
 
-      migrationBuilder.Sql( "INSERT INTO GlobalSettings SendAnonymousData) " +
+      migrationBuilder.Sql( "INSERT INTO GlobalSettings (Id, SendAnonymousData) " +
                             "VALUES (1, 1 )" );
     }
 
