@@ -14,8 +14,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string LastDirectory
         {
-            // The getter's context is never disposed, unlike the setter's.
-            get => JalsanorDb.New().CloneSettings.First().LastDirectory;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CloneSettings.First().LastDirectory;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -28,7 +31,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ReplaceOnlySimilarDoc
         {
-            get => JalsanorDb.New().CloneSettings.First().ReplaceOnlySimilarDoc;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CloneSettings.First().ReplaceOnlySimilarDoc;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -39,7 +46,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ReplaceFrameIfFound
         {
-            get => JalsanorDb.New().CloneSettings.First().ReplaceFrameIfFound;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CloneSettings.First().ReplaceFrameIfFound;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -54,7 +65,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static ExclusionFilter Filter
         {
-            get => JalsanorDb.New().CloneSettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CloneSettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using var db = JalsanorDb.New();

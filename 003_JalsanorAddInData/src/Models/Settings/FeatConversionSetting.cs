@@ -16,7 +16,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // The returned value is read when the property is accessed, so two reads in a row open
             // two contexts and can see different values if another write lands between them.
-            get => JalsanorDb.New().ConversionSettings.First().DestinationFolder;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().DestinationFolder;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -27,7 +31,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool SaveSameDirectory
         {
-            get => JalsanorDb.New().ConversionSettings.First().SaveSameDirectory;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().SaveSameDirectory;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -38,7 +46,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool JumpAssembly3DConversion
         {
-            get => JalsanorDb.New().ConversionSettings.First().JumpAssembly3DConversion;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().JumpAssembly3DConversion;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -49,7 +61,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ConvertOnlyIf2DExists
         {
-            get => JalsanorDb.New().ConversionSettings.First().ConvertOnlyIf2DExists;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().ConvertOnlyIf2DExists;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -60,7 +76,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool WithAllComponents
         {
-            get => JalsanorDb.New().ConversionSettings.First().WithAllComponents;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().WithAllComponents;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -71,7 +91,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool UseExcludedFolders
         {
-            get => JalsanorDb.New().ConversionSettings.First().UseExcludedFolders;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().UseExcludedFolders;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -82,7 +106,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ShowPreSelectionToUser
         {
-            get => JalsanorDb.New().ConversionSettings.First().ShowPreSelectionToUser;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.First().ShowPreSelectionToUser;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -92,12 +120,16 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         }
 
         /// <summary>
-        /// The filter comes back detached from a context that is not disposed; changes to it are
+        /// The filter comes back detached from a context that is disposed; changes to it are
         /// stored only by assigning it back through the setter.
         /// </summary>
         public static ExclusionFilter Filter
         {
-            get => JalsanorDb.New().ConversionSettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.ConversionSettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using var db = JalsanorDb.New();

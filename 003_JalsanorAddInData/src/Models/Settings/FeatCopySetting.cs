@@ -14,7 +14,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string DestinationFolder
         {
-            get => JalsanorDb.New().CopySettings.First().DestinationFolder;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().DestinationFolder;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -25,7 +29,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool DivideDocsByDrives
         {
-            get => JalsanorDb.New().CopySettings.First().DivideDocsByDrives;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().DivideDocsByDrives;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -36,7 +44,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool EraseDestinationFolder
         {
-            get => JalsanorDb.New().CopySettings.First().EraseDestinationFolder;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().EraseDestinationFolder;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -47,7 +59,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool RecreateFolders
         {
-            get => JalsanorDb.New().CopySettings.First().RecreateFolders;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().RecreateFolders;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -58,7 +74,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool Ignore2DExcludedFromBom
         {
-            get => JalsanorDb.New().CopySettings.First().Ignore2DExcludedFromBom;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().Ignore2DExcludedFromBom;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -69,7 +89,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool CopyDraws
         {
-            get => JalsanorDb.New().CopySettings.First().CopyDraws;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.First().CopyDraws;
+            }
             set
             {
                 using var db = JalsanorDb.New();
@@ -81,7 +105,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         public static ExclusionFilter Filter
         {
             // Include is needed to load the related filter with the copy settings row.
-            get => JalsanorDb.New().CopySettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using var db = JalsanorDb.New();
+                return db.CopySettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using var db = JalsanorDb.New();

@@ -26,7 +26,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // Getters open a fresh context per read, so each access costs one query and reflects
             // the latest saved value.
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).Recursive;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).Recursive;
+            }
             set
             {
                 // Each setter saves at once, so setting several properties in a row means one
@@ -39,7 +43,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public string FieldSeparator
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).FieldSeparator;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).FieldSeparator;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -50,7 +58,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public bool TableWithTitle
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).TableWithTitle;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).TableWithTitle;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -61,7 +73,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public bool AllUppercase
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).AllUppercase;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).AllUppercase;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -72,7 +88,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public string ExcelOutputPath
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).ExcelOutputPath;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).ExcelOutputPath;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -83,7 +103,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public string TextOutputPath
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).TextOutputPath;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).TextOutputPath;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -94,7 +118,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public bool OpenExportFolderAtEnd
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).OpenExportFolderAtEnd;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).OpenExportFolderAtEnd;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -105,7 +133,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public ExportDataDestination Destination
         {
-            get => JalsanorDb.New().ExportSettings.First(x => x.Id == _tableId).Destination;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.First(x => x.Id == _tableId).Destination;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -118,7 +150,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // The returned queries come from a context that is not kept, so later edits to them
             // are not saved unless assigned back through the setter.
-            get => JalsanorDb.New().ExportSettings.Include(x => x.Queries).First(x => x.Id == _tableId).Queries;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.Include(x => x.Queries).First(x => x.Id == _tableId).Queries;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -134,7 +170,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public ExclusionFilter Filter
         {
-            get => JalsanorDb.New().ExportSettings.Include(x => x.Filter).First(x => x.Id == _tableId).Filter;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExportSettings.Include(x => x.Filter).First(x => x.Id == _tableId).Filter;
+            }
             set
             {
                 using var context = JalsanorDb.New();

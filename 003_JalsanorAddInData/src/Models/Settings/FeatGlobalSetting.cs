@@ -12,7 +12,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
     {
         public static bool SendAnonymousData
         {
-            get => JalsanorDb.New().GlobalSettings.First().SendAnonymousData;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().SendAnonymousData;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -23,7 +27,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string PcDescription
         {
-            get => JalsanorDb.New().GlobalSettings.First().PcDescription;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().PcDescription;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -34,7 +42,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string PcNotes
         {
-            get => JalsanorDb.New().GlobalSettings.First().PcNotes;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().PcNotes;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -45,7 +57,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string PcCustomerGuid
         {
-            get => JalsanorDb.New().GlobalSettings.First().PcCustomerGuid;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().PcCustomerGuid;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -56,7 +72,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string PcCustomerKey
         {
-            get => JalsanorDb.New().GlobalSettings.First().PcCustomerKey;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().PcCustomerKey;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -67,7 +87,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string TransferCode
         {
-            get => JalsanorDb.New().GlobalSettings.First().TransferCode;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().TransferCode;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -81,7 +105,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string SoftwareVersion
         {
-            get => JalsanorDb.New().GlobalSettings.First().SoftwareVersion;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.GlobalSettings.First().SoftwareVersion;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -94,7 +122,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // Rows whose pattern is empty or only whitespace are left out, so a blank entry stays
             // stored but is never returned. A null pattern throws on Trim.
-            get => JalsanorDb.New().ExcludedFolders.Where(x => string.IsNullOrEmpty(x.FolderPattern.Trim()) == false).ToList();
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.ExcludedFolders.Where(x => string.IsNullOrEmpty(x.FolderPattern.Trim()) == false).ToList();
+            }
             set
             {
                 using var context = JalsanorDb.New();

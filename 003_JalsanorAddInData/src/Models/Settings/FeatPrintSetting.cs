@@ -13,7 +13,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
     {
         public static bool AutoRotatePage
         {
-            get => JalsanorDb.New().PrintSettings.First().AutoRotatePage;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().AutoRotatePage;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -24,7 +28,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool SortByName
         {
-            get => JalsanorDb.New().PrintSettings.First().SortByName;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().SortByName;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -34,7 +42,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         }
         public static bool KeepActiveDocAsFirst
         {
-            get => JalsanorDb.New().PrintSettings.First().KeepActiveDocAsFirst;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().KeepActiveDocAsFirst;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -45,7 +57,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ForceRebuild
         {
-            get => JalsanorDb.New().PrintSettings.First().ForceRebuild;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().ForceRebuild;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -56,7 +72,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool SaveAtEnd
         {
-            get => JalsanorDb.New().PrintSettings.First().SaveAtEnd;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().SaveAtEnd;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -67,7 +87,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ScaleFitToPage
         {
-            get => JalsanorDb.New().PrintSettings.First().ScaleFitToPage;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().ScaleFitToPage;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -78,7 +102,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static string DefaultPrinterName
         {
-            get => JalsanorDb.New().PrintSettings.First().DefaultPrinterName;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().DefaultPrinterName;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -89,7 +117,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool ShowPreSelectionToUser
         {
-            get => JalsanorDb.New().PrintSettings.First().ShowPreSelectionToUser;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().ShowPreSelectionToUser;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -100,7 +132,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool WithAllComponents
         {
-            get => JalsanorDb.New().PrintSettings.First().WithAllComponents;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().WithAllComponents;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -111,7 +147,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static bool UseExcludedFolders
         {
-            get => JalsanorDb.New().PrintSettings.First().UseExcludedFolders;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.First().UseExcludedFolders;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -124,7 +164,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // The associations are returned from a context that is not kept, so changes to the
             // collection are not saved unless assigned back.
-            get => JalsanorDb.New().PrintSettings.Include(x => x.PaperPrinterAssociations).First().PaperPrinterAssociations;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.Include(x => x.PaperPrinterAssociations).First().PaperPrinterAssociations;
+            }
             set
             {
                 using var context = JalsanorDb.New();
@@ -141,7 +185,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
 
         public static ExclusionFilter Filter
         {
-            get => JalsanorDb.New().PrintSettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using var context = JalsanorDb.New();
+                return context.PrintSettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using var context = JalsanorDb.New();

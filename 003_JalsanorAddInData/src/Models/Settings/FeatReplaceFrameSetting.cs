@@ -18,7 +18,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
             // Every getter and setter opens its own context, so each read is a separate query and
             // each assignment a separate save. First() means the table must already hold a
             // settings row, otherwise it throws.
-            get => JalsanorDb.New().ReplaceFrameSettings.First().WithAllComponents;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.First().WithAllComponents;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -34,7 +38,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static bool UseExcludedFolders
         {
-            get => JalsanorDb.New().ReplaceFrameSettings.First().UseExcludedFolders;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.First().UseExcludedFolders;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -48,7 +56,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static bool ForceRebuiltAfterReplace
         {
-            get => JalsanorDb.New().ReplaceFrameSettings.First().ForceRebuiltAfterReplace;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.First().ForceRebuiltAfterReplace;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -62,8 +74,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static string LandscapeDefaultFramePath
         {
-            // The getter context is never disposed. Only the setters use a using declaration.
-            get => JalsanorDb.New().ReplaceFrameSettings.First().LandscapeDefaultFramePath;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.First().LandscapeDefaultFramePath;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -77,7 +92,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static string PortraitDefaultFramePath
         {
-            get => JalsanorDb.New().ReplaceFrameSettings.First().PortraitDefaultFramePath;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.First().PortraitDefaultFramePath;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -93,11 +112,15 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // Both Include and ThenInclude are needed, since without them the associations and
             // their items come back empty. ToList loads them before the caller sees the sequence.
-            get => JalsanorDb.New().ReplaceFrameSettings.Include(x => x.FrameAssociations)
-                                          .ThenInclude(x => x.AssociationItems)
-                                          .First()
-                                          .FrameAssociations
-                                          .ToList();
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.Include(x => x.FrameAssociations)
+                                              .ThenInclude(x => x.AssociationItems)
+                                              .First()
+                                              .FrameAssociations
+                                              .ToList();
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -118,7 +141,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         public static ExclusionFilter Filter
         {
             // Include is required, or Filter would be null.
-            get => JalsanorDb.New().ReplaceFrameSettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.ReplaceFrameSettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();

@@ -18,7 +18,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         {
             // First() throws when the verify settings table is empty. Each access opens a new
             // context, so reads never share state.
-            get => JalsanorDb.New().VerifyDrawSettings.First().Recursive;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.VerifyDrawSettings.First().Recursive;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -33,7 +37,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         /// </summary>
         public static bool UseExcludedFolders
         {
-            get => JalsanorDb.New().VerifyDrawSettings.First().UseExcludedFolders;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.VerifyDrawSettings.First().UseExcludedFolders;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
@@ -48,7 +56,11 @@ namespace Jalsanor.AddIn.Data.Models.Settings
         public static ExclusionFilter Filter
         {
             // Without Include the filter navigation would load as null.
-            get => JalsanorDb.New().VerifyDrawSettings.Include(x => x.Filter).First().Filter;
+            get
+            {
+                using JalsanorDb database = JalsanorDb.New();
+                return database.VerifyDrawSettings.Include(x => x.Filter).First().Filter;
+            }
             set
             {
                 using JalsanorDb database = JalsanorDb.New();
