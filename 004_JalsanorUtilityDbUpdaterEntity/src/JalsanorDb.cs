@@ -137,8 +137,8 @@ namespace Jalsanor.Utility.DbUpdater.Entity
         /// <returns></returns>
         private bool IsOldVersionDb()
         {
-            // Any exception from Migrate counts as the old layout; an unrelated failure such as a
-            // locked file also starts the conversion.
+            // An exception from Migrate counts as the old layout only while no migration is
+            // recorded; any other failure, such as a locked file, is passed on.
             try
             {
                 // Prova ad accedere alla vecchia versione di db
@@ -153,6 +153,13 @@ namespace Jalsanor.Utility.DbUpdater.Entity
             }
             catch 
             {
+                using (var historyContext = JalsanorDb.New())
+                {
+                    if (historyContext.Database.GetAppliedMigrations().Any())
+                    {
+                        throw;
+                    }
+                }
                 Console.WriteLine("Database version is <= 1.0.6 and update in progress .......");
                 return true;
             }
@@ -170,10 +177,12 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                 return;
             }
 
+            // Set once the old file is copied to the backup, so a failure after that puts it back.
+            var oldFileBackedUp = false;
             try
             {
                 // All tables are read before the file is deleted; after EnsureDeleted the old rows
-                // exist only in these lists.
+                // exist only in these lists and in the backup.
                 using (var oldContext = JalsanorDb.New())
                 {
                     // Despite the name, this list holds the exclusion filters.
@@ -196,6 +205,9 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                     var jalsanorClientLogCommand = oldContext.JalsanorClientLogCommands.ToList();
                     var jalsanorClientLogException = oldContext.JalsanorClientLogExceptions.ToList();
                     var serverParameter = oldContext.ServerParameters.ToList();
+
+                    File.Copy(DatabaseFile, DatabaseFileBackup, true);
+                    oldFileBackedUp = true;
 
                     // Cancella il vecchio database
                     oldContext.Database.EnsureDeleted();
@@ -247,6 +259,10 @@ namespace Jalsanor.Utility.DbUpdater.Entity
             }
             catch (Exception exc)
             {
+                if (oldFileBackedUp)
+                {
+                    File.Copy(DatabaseFileBackup, DatabaseFile, true);
+                }
                 // Wrapped so Main prints both this message and the original cause.
                 throw new Exception("ERRORE AGGIORNAMENTO DB", exc);
             }

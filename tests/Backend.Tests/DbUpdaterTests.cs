@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Jalsanor.AddIn.Data.Entity;
 using Jalsanor.AddIn.Data.Models;
 using Jalsanor.AddIn.Data.Models.Settings;
@@ -29,7 +30,7 @@ namespace Backend.Tests
             _backup = Path.Combine(databaseFolder, $"SolmeRaDb_{Environment.MachineName}_{Environment.UserName}_Backup.db");
         }
 
-        private string RunUpdater()
+        private string RunUpdater(bool succeeds = true, Action whileRunning = null)
         {
             var start = new ProcessStartInfo("dotnet", "Jalsanor.Utility.DbUpdater.dll")
             {
@@ -39,10 +40,11 @@ namespace Backend.Tests
             start.Environment["HOME"] = _home;
             start.Environment["USERNAME"] = Environment.UserName;
             using var process = Process.Start(start);
+            whileRunning?.Invoke();
             var output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
-            Assert.Equal(0, process.ExitCode);
-            Assert.DoesNotContain("Exception", output);
+            Assert.Equal(succeeds, process.ExitCode == 0);
+            Assert.Equal(succeeds, !output.Contains("Exception"));
             return output;
         }
 
@@ -99,6 +101,29 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void LockedFileMadeByTheAddInIsLeftAsItWas()
+        {
+            JalsanorDb.ResetDb();
+            FeatGlobalSetting.PcDescription = "made by the add-in";
+            File.Copy(new ProgramEnvironment().DatabaseFile, _file);
+            var before = Rows(_file);
+
+            // Another program holds the file: the lock outlasts the 30 s that Migrate waits on it,
+            // then goes while the updater still runs.
+            using var connection = new SqliteConnection("Data Source=" + _file);
+            connection.Open();
+            new SqliteCommand("PRAGMA locking_mode = EXCLUSIVE; BEGIN EXCLUSIVE", connection).ExecuteNonQuery();
+            var output = RunUpdater(false, () =>
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(45));
+                connection.Close();
+            });
+
+            Assert.Contains("database is locked", output);
+            Assert.Equal(before, Rows(_file));
+        }
+
+        [Fact]
         public void OldLayoutIsConvertedWithItsRows()
         {
             // An old-layout file: the tables without a migrations history and without GlobalSettings.
@@ -135,6 +160,30 @@ namespace Backend.Tests
             Assert.Equal(new[] { "20220312084918_InitialDbSqLite|3.1.32" }, after["__EFMigrationsHistory"]);
             Assert.Equal(new[] { "1|1|" + Environment.MachineName + "|||||" }, after["GlobalSettings"]);
             Assert.Equal(File.ReadAllBytes(_file), File.ReadAllBytes(_backup));
+        }
+
+        [Fact]
+        public void OldLayoutThatCannotBeSavedIsPutBack()
+        {
+            // Old tables had no constraints: here a query refers to an export setting that is gone.
+            JalsanorDb.ResetDb();
+            using (var db = JalsanorDb.New())
+            {
+                db.Database.ExecuteSqlRaw("DROP TABLE __EFMigrationsHistory");
+                db.Database.ExecuteSqlRaw("DROP TABLE GlobalSettings");
+                db.Database.ExecuteSqlRaw("PRAGMA foreign_keys = OFF; INSERT INTO JalsanorQueries (QType, MaxLength, ExportSettingId) VALUES (1, 0, 3)");
+            }
+            File.Copy(new ProgramEnvironment().DatabaseFile, _file);
+            var before = Rows(_file);
+
+            var output = RunUpdater(false);
+
+            Assert.Contains("ERRORE AGGIORNAMENTO DB", output);
+            var after = Rows(_file);
+            // The history table that the failed Migrate left is empty.
+            Assert.Empty(after["__EFMigrationsHistory"]);
+            after.Remove("__EFMigrationsHistory");
+            Assert.Equal(before, after);
         }
     }
 }

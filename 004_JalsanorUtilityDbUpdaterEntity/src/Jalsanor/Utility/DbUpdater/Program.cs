@@ -7,8 +7,8 @@ namespace Jalsanor.Utility.DbUpdater
     class Program
     {
         /// <summary>
-        /// Any failure, including a failed upgrade, is only printed to the console, so the process
-        /// still exits normally.
+        /// Any failure, including a failed upgrade, is printed to the console and the process exits
+        /// with code 1, so the installer that calls it can tell.
         /// </summary>
         static void Main(string[] args)
         {
@@ -27,6 +27,7 @@ namespace Jalsanor.Utility.DbUpdater
             catch (Exception exc)
             {
                 Console.WriteLine(exc.ToString());
+                Environment.ExitCode = 1;
             }
         }
     }
