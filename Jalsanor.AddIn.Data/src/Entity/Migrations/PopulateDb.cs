@@ -78,7 +78,7 @@ namespace Jalsanor.AddIn.Data.Entity.Migrations
     private static void PopulateSettings( MigrationBuilder migrationBuilder )
     {
       // Supplies the default folders embedded in the conversion, export and copy rows below.
-      ProgramEnvironment? programEnvironment = new() ;
+      ProgramEnvironment programEnvironment = new() ;
 
       // -------------------
       // ***  CS  ***
@@ -147,23 +147,23 @@ namespace Jalsanor.AddIn.Data.Entity.Migrations
       string query = "INSERT INTO JalsanorQueries (QType, Argument, MaxLength, Notes, ExportSettingId ) VALUES " ;
 
       // Properties
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QType.QD, SqlText( Translations.T0345_QueryPartNumber ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QueryType.PartNumber, SqlText( Translations.T0345_QueryPartNumber ) ) ) ;
       // The Argument value is the property name read from the document.
-      migrationBuilder.Sql( query + string.Format( "({0}, 'Description', 0, '{1}', 1)", (int) QType.QP, SqlText( Translations.T0380_DescPropNotes ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, 'Material', 0, '{1}', 1)", (int) QType.QP, SqlText( Translations.T0381_MaterialPropNotes ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, 'Description', 0, '{1}', 1)", (int) QueryType.GlobalProperty, SqlText( Translations.T0380_DescPropNotes ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, 'Material', 0, '{1}', 1)", (int) QueryType.GlobalProperty, SqlText( Translations.T0381_MaterialPropNotes ) ) ) ;
       // The property name comes from the translation table, so it depends on the language in use
       // when the migration runs. Quotes in it are escaped like those in the notes.
-      migrationBuilder.Sql( query + string.Format( "({0}, '{1}', 0, '{2}', 1)", (int) QType.QP, SqlText( Translations.T0384_CodeText ), SqlText( Translations.T0446_CodicePropNotes ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QType.QC, SqlText( Translations.T0379_Category ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QType.QT, SqlText( Translations.T0271_FileType ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '{1}', 0, '{2}', 1)", (int) QueryType.GlobalProperty, SqlText( Translations.T0384_CodeText ), SqlText( Translations.T0446_CodicePropNotes ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QueryType.UserText, SqlText( Translations.T0379_Category ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 1)", (int) QueryType.FileType, SqlText( Translations.T0271_FileType ) ) ) ;
 
       // BOM
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QType.QD, SqlText( Translations.T0345_QueryPartNumber ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, 'Description', 0, '{1}', 2)", (int) QType.QP, SqlText( Translations.T0380_DescPropNotes ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QType.QI, SqlText( Translations.T0346_QueryQuantity ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QueryType.PartNumber, SqlText( Translations.T0345_QueryPartNumber ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, 'Description', 0, '{1}', 2)", (int) QueryType.GlobalProperty, SqlText( Translations.T0380_DescPropNotes ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QueryType.Quantity, SqlText( Translations.T0346_QueryQuantity ) ) ) ;
       // Argument holds the translated pieces unit of measure.
-      migrationBuilder.Sql( query + string.Format( "({0}, '{1}', 0, '{2}', 2)", (int) QType.QC, SqlText( Translations.T0383_PiecesUm ), SqlText( Translations.T0378_MeasureUnit ) ) ) ;
-      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QType.QF, SqlText( Translations.T0382_FathNameNotes ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '{1}', 0, '{2}', 2)", (int) QueryType.UserText, SqlText( Translations.T0383_PiecesUm ), SqlText( Translations.T0378_MeasureUnit ) ) ) ;
+      migrationBuilder.Sql( query + string.Format( "({0}, '', 0, '{1}', 2)", (int) QueryType.FatherName, SqlText( Translations.T0382_FathNameNotes ) ) ) ;
     }
 
     // -------------------
