@@ -86,8 +86,7 @@ namespace Jalsanor.AddIn.Data.Entity
 
             // The connection string is built by plain concatenation, so the path must not contain
             // ';' or it would split the string.
-            var input = "Data Source=" + new ProgramEnvironment().DatabaseFile + ";";
-            optionsBuilder.UseSqlite(input);
+            optionsBuilder.UseSqlite("Data Source=" + new ProgramEnvironment().DatabaseFile + ";");
 
         }
 

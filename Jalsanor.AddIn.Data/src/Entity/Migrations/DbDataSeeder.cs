@@ -265,10 +265,10 @@ namespace Jalsanor.AddIn.Data.Entity.Migrations
             // Explicit ids from 1 up, one per size. For example, a list of four sizes gives Ids 1
             // to 4, all with PrintSettingId 1. This fails if the table already has rows with those
             // ids.
-            var printerAssociationList = sizes.Select((t, index) => new PaperPrinterAssociation
+            var printerAssociationList = sizes.Select((size, index) => new PaperPrinterAssociation
                 {
                     Id = index + 1,
-                    DrawSize = t, 
+                    DrawSize = size, 
                     PrinterName = "", 
                     OutputPaperIndex = 0, 
                     PrintSettingId = 1
@@ -552,11 +552,11 @@ namespace Jalsanor.AddIn.Data.Entity.Migrations
         {
             // Only SendAnonymousData is set; the customer and PC fields stay null until they are
             // filled in.
-            var gs = new GlobalSetting
+            var globalSetting = new GlobalSetting
             {
                 SendAnonymousData = true
             };
-            db.GlobalSettings.Add(gs);
+            db.GlobalSettings.Add(globalSetting);
             db.SaveChanges();
         }
     }

@@ -130,10 +130,10 @@ namespace Jalsanor.AddIn.Data.Models.Settings
                 // Reading Filter opens a separate context; the detached copy is then changed and
                 // attached to a new one by Update, which saves every column of the filter, not
                 // only ExcludeSuppressed.
-                var all = Filter;
-                all.ExcludeSuppressed = !value;
+                var filter = Filter;
+                filter.ExcludeSuppressed = !value;
                 using var db = JalsanorDb.New();
-                db.ExclusionFilters.Update(all);
+                db.ExclusionFilters.Update(filter);
                 db.SaveChanges();
             }
         }
