@@ -24,7 +24,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
             get
             {
                 // Ends with a separator so file names can be appended directly.
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + $"{Path.DirectorySeparatorChar}";
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
             }
         }
 
@@ -33,7 +33,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
             get
             {
                 // Ends with a separator so subfolders can be appended directly.
-                return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + $"{Path.DirectorySeparatorChar}";
+                return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar;
             }
         }
 
@@ -185,8 +185,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                 // exist only in these lists and in the backup.
                 using (var oldContext = JalsanorDb.New())
                 {
-                    // Despite the name, this list holds the exclusion filters.
-                    var cloneSetting = oldContext.ExclusionFilters.ToList();
+                    var exclusionFilter = oldContext.ExclusionFilters.ToList();
                     var convExtension = oldContext.ConvExtensions.ToList();
                     var excludedFolder = oldContext.ExcludedFolders.ToList();
                     var jalsanorQuery = oldContext.JalsanorQueries.ToList();
@@ -194,7 +193,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                     var jalsanorPrinterDevice = oldContext.JalsanorPrinterDevices.ToList();
                     var customerFrameAssociation = oldContext.CustomerFrameAssociations.ToList();
                     var customerFrameAssociationItem = oldContext.CustomerFrameAssociationItems.ToList();
-                    var cloneSetting2 = oldContext.CloneSettings.ToList();
+                    var cloneSetting = oldContext.CloneSettings.ToList();
                     var conversionSetting = oldContext.ConversionSettings.ToList();
                     var printSetting = oldContext.PrintSettings.ToList();
                     var copySetting = oldContext.CopySettings.ToList();
@@ -216,7 +215,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                     oldContext.Database.Migrate();
 
                     // Sostituisce gli oggetti con quelli salvati, se ci sono
-                    oldContext.ExclusionFilters.AddRange(cloneSetting);
+                    oldContext.ExclusionFilters.AddRange(exclusionFilter);
                     // Rows are added again with their original keys, which keeps foreign keys such
                     // as FilterId and ExportSettingId pointing at the same rows.
                     oldContext.ConvExtensions.AddRange(convExtension);
@@ -226,7 +225,7 @@ namespace Jalsanor.Utility.DbUpdater.Entity
                     oldContext.JalsanorPrinterDevices.AddRange(jalsanorPrinterDevice);
                     oldContext.CustomerFrameAssociations.AddRange(customerFrameAssociation);
                     oldContext.CustomerFrameAssociationItems.AddRange(customerFrameAssociationItem);
-                    oldContext.CloneSettings.AddRange(cloneSetting2);
+                    oldContext.CloneSettings.AddRange(cloneSetting);
                     oldContext.ConversionSettings.AddRange(conversionSetting);
                     oldContext.PrintSettings.AddRange(printSetting);
                     oldContext.CopySettings.AddRange(copySetting);
