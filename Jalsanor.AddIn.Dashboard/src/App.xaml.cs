@@ -9,7 +9,7 @@ namespace Jalsanor.AddIn.Dashboard
         {
             MainWindow = KaWorksAddIn.GetDashBoard();
             // App.xaml sets no StartupUri, so only this call shows a window.
-            MainWindow!.Show();
+            MainWindow.Show();
         }
     }
 }
